@@ -1,0 +1,25 @@
+using System;
+using MsgPack;
+using MsgPack.Serialization;
+
+namespace MsgPackLogic
+{
+    public sealed class NativeDateTimeMessagePackSerializer : MessagePackSerializer<DateTime>
+    {
+        public NativeDateTimeMessagePackSerializer(SerializationContext ownerContext)
+            : base(ownerContext)
+        {
+        }
+
+        protected override void PackToCore(Packer packer, DateTime objectTree)
+        {
+            var utcDate = DateTime.SpecifyKind(objectTree, DateTimeKind.Unspecified);
+            packer.Pack(utcDate.ToBinary());
+        }
+
+        protected override DateTime UnpackFromCore(Unpacker unpacker)
+        {
+            return DateTime.FromBinary(unpacker.LastReadData.AsInt64());
+        }
+    }
+}

@@ -1,0 +1,16 @@
+using System;
+using MsgPackLogic;
+
+namespace MsgPackExceptionExample
+{
+    class Program
+    {
+        static void Main(string[] args)
+        {
+            Console.WriteLine("Calling Constructor");
+            MsgPackSerializer packer = new MsgPackSerializer();
+            Console.WriteLine("Serializers created");
+            Console.ReadLine();
+        }
+    }
+}

@@ -1,0 +1,11 @@
+using Parent;
+
+namespace Child
+{
+    public class ChildClass
+    {
+        public string ChildFirstProperty { get; set; }
+        public int ChildSecondProperty { get; set; }
+        public ParentEnum ChildEnumUsage { get; set; }
+    }
+}
