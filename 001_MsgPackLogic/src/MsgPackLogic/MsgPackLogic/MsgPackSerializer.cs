@@ -17,8 +17,8 @@ namespace MsgPackLogic
         {
             Context.EnumSerializationOptions.SerializationMethod = EnumSerializationMethod.ByUnderlyingValue;
             Context.Serializers.RegisterOverride(new NativeDateTimeMessagePackSerializer(Context));
-            var child = Assembly.LoadFile(Directory.GetCurrentDirectory() + "\\Child.dll");
-            var parent = Assembly.LoadFile(Directory.GetCurrentDirectory() + "\\Parent.dll");
+            var child = Assembly.LoadFile(Path.Combine(Directory.GetCurrentDirectory(), "Child.dll"));
+            var parent = Assembly.LoadFile(Path.Combine(Directory.GetCurrentDirectory(), "Parent.dll"));
             var list = new List<System.Type>();
             list.AddRange(child.GetTypes()); // parent also included make sure childs are first in list
             list.AddRange(parent.GetTypes());

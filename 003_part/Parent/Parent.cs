@@ -1,0 +1,8 @@
+namespace Parent
+{
+    public enum ParentEnum
+    {
+        First,
+        Second
+    }
+}
