@@ -8,7 +8,7 @@ namespace MsgPackExceptionExample
         static void Main(string[] args)
         {
             Console.WriteLine("Calling Constructor");
-            MsgPackSerializer packer = new MsgPackSerializer();
+            new MsgPackSerializer();
             Console.WriteLine("Serializers created");
             Console.ReadLine();
         }
