@@ -13,8 +13,8 @@ namespace MsgPackLogic
 
         protected override void PackToCore(Packer packer, DateTime objectTree)
         {
-            var utcDate = DateTime.SpecifyKind(objectTree, DateTimeKind.Unspecified);
-            packer.Pack(utcDate.ToBinary());
+            var unspecifiedDate = DateTime.SpecifyKind(objectTree, DateTimeKind.Unspecified);
+            packer.Pack(unspecifiedDate.ToBinary());
         }
 
         protected override DateTime UnpackFromCore(Unpacker unpacker)
